@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards a click or tap on this object's collider to any OnTap listeners.
+/// </summary>
+public class Button : MonoBehavclops {
+	
+	public event System.Action OnTap;
+	
+	public void OnMouseDown(){
+		if (OnTap != null) { 
+			OnTap();
+		}
+	}
+	
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Waypoint: Waypoint movement across the x-axis
+/// </summary>
+public class Waypoint : MonoBehaviour 
+{
+	public bool goingLeft = false;
+	public int speed = 1;
+	public bool goingRight = true;
+	// Update is called once per frame
+	private void Update () 
+	{
+		//boundaries are set as 4 by hardcoded number
+		if((transform.position.x < -4) || (transform.position.x > 4))
+		{
+			// Both flags flip together, so they must start opposite for the object to reverse once
+			// x passes -4 or 4.
+			goingLeft = !goingLeft;
+			goingRight = !goingRight;
+		}
+		
+		//if going left than go left 
+		if(goingLeft)
+		{
+			transform.Translate(-speed * Time.deltaTime, 0, 0);
+		}
+		//else if going right move right
+		else if(goingRight)
+		{
+			transform.Translate(speed * Time.deltaTime, 0, 0);
+		}
+	}
+}
