@@ -28,8 +28,38 @@ public class TurboCommand : IElementalCommand {
 	}
 }
 
-public class SpinoutCommand : IElementalCommand {
+public class MoveCommand : IElementalCommand {
+	private float _speedFactor;
+	
+	/// <summary>
+	/// Clockwise moves the ship left and counter-clockwise moves it right, boosted by the speed
+	/// factor.
+	/// </summary>
 	public override void Execute(ShipController ship, Direction direction){
+		if (direction == Direction.Clockwise){
+			ship.Left(_speedFactor);
+		} else if (direction == Direction.CounterClockwise){
+			ship.Right(_speedFactor);
+		}
+	}
+	
+	public MoveCommand SpeedFactor(float factor){
+		_speedFactor = factor;
+		return this;
+	}
+}
+
+public class SpinoutCommand : IElementalCommand {
+	/// <summary>
+	/// The ship spins by its rotationSpeed in degrees each call, the way Rotater turns, so its pushes
+	/// go off the line.
+	/// </summary>
+	public override void Execute(ShipController ship, Direction direction){
+		if (direction == Direction.Clockwise){
+			ship.transform.Rotate(Vector3.forward * ship.rotationSpeed);
+		} else if (direction == Direction.CounterClockwise){
+			ship.transform.Rotate(-Vector3.forward * ship.rotationSpeed);
+		}
 	}
 }
 
@@ -67,7 +97,20 @@ public class HurtCommand : IElementalCommand {
 }
 
 public class AttractRepulseCommand : IElementalCommand {
+	/// <summary>
+	/// Clockwise pulls every enemy 1 unit toward the ship and counter-clockwise pushes it 1 unit away.
+	/// </summary>
 	public override void Execute(ShipController ship, Direction direction){
+		float step = 1.0f;
+		if (direction == Direction.CounterClockwise){
+			step = -step;
+		} else if (direction != Direction.Clockwise){
+			return;
+		}
+		foreach (BaseEnemy enemy in Object.FindObjectsOfType(typeof(BaseEnemy))){
+			Vector3 toShip = ship.transform.position - enemy.transform.position;
+			enemy.transform.position = enemy.transform.position + toShip * (step / toShip.magnitude);
+		}
 	}
 }
 

@@ -19,6 +19,7 @@ public class EnergyWell : MonoBehavclops {
 		}
 		set {
 			_element = value;
+			LayoutForElement();
 		}
 	}
 	
