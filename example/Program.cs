@@ -19,10 +19,12 @@ public static class Program {
 			float x, y;
 			KeyCode key;
 			int frames;
-			if (words.Length == 3 && words[0] == "press" && float.TryParse(words[1], out x) && float.TryParse(words[2], out y)){
-				Engine.Press(x, y);
-			} else if (words.Length == 3 && words[0] == "move" && float.TryParse(words[1], out x) && float.TryParse(words[2], out y)){
-				Engine.Move(x, y);
+			if (words.Length == 3 && (words[0] == "press" || words[0] == "move") && float.TryParse(words[1], out x) && float.TryParse(words[2], out y)){
+				if (words[0] == "press"){
+					Engine.Press(x, y);
+				} else {
+					Engine.Move(x, y);
+				}
 			} else if (words.Length == 1 && words[0] == "release"){
 				Engine.Release();
 			} else if (words.Length == 2 && words[0] == "key" && Enum.TryParse(words[1], out key)){

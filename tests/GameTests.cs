@@ -29,15 +29,11 @@ public class GameTests {
 	}
 	
 	static void Tap(GameObject target){
-		Engine.Press(target.transform.position.x, target.transform.position.y);
-		Frames(1);
-		Engine.Release();
-		Frames(1);
+		Hold(target, 1);
 	}
 	
-	static void Hold(string well, int frames){
-		Vector3 at = Find(well).transform.position;
-		Engine.Press(at.x, at.y);
+	static void Hold(GameObject target, int frames){
+		Engine.Press(target.transform.position.x, target.transform.position.y);
 		Frames(frames);
 		Engine.Release();
 		Frames(1);
@@ -48,7 +44,7 @@ public class GameTests {
 	/// </summary>
 	static ElementalSphere Queue(float x, int taps, params string[] wells){
 		foreach (string well in wells){
-			Hold(well, 210 / wells.Length);
+			Hold(Find(well), 210 / wells.Length);
 		}
 		GameObject sphere = Find("Sphere(Clone)");
 		for (int i = 0; i < taps; i++){
@@ -200,14 +196,14 @@ public class GameTests {
 		Load(1);
 		Assert.Equal(Element.Soul.Color, Find("SoulWell").GetComponent<SpriteRenderer>().color);
 		EnergyWell soulWell = Find("SoulWell").GetComponent<EnergyWell>();
-		Hold("SoulWell", 60);
+		Hold(Find("SoulWell"), 60);
 		ElementalSphere sphere = Find("Sphere(Clone)").GetComponent<ElementalSphere>();
 		Assert.Equal(Element.Soul, sphere.Element);
 		Assert.InRange(sphere.Energy, 0.25f, 0.35f);
 		Assert.Equal(sphere.Energy * 0.8f, sphere.transform.localScale.x, 4);
 		Assert.InRange(soulWell.Energy, 0.65f, 0.75f);
 		Assert.True(soulWell.transform.position.y < -4.2f);
-		Hold("PlasmaWell", 60);
+		Hold(Find("PlasmaWell"), 60);
 		Assert.Equal(Element.Electricity, sphere.Element);
 		Assert.InRange(sphere.Energy, 0.55f, 0.65f);
 	}
@@ -215,7 +211,7 @@ public class GameTests {
 	[Fact]
 	public void TappingASphereStepsItsShape(){
 		Load(1);
-		Hold("MercuryWell", 30);
+		Hold(Find("MercuryWell"), 30);
 		ElementalSphere sphere = Find("Sphere(Clone)").GetComponent<ElementalSphere>();
 		Assert.Equal(ElementalAspect.Attack, sphere.Shape);
 		Tap(sphere.gameObject);

@@ -55,8 +55,9 @@ namespace UnityEngine {
 		public static Camera main {
 			get {
 				foreach (GameObject gameObject in Engine.Objects){
-					if (gameObject.GetComponent<Camera>() != null){
-						return gameObject.GetComponent<Camera>();
+					Camera camera = gameObject.GetComponent<Camera>();
+					if (camera != null){
+						return camera;
 					}
 				}
 				return null;

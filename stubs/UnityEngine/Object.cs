@@ -88,7 +88,7 @@ namespace UnityEngine {
 				return;
 			}
 			active = value;
-			foreach (Behaviour behaviour in Engine.Behaviours(this, true)){
+			foreach (Behaviour behaviour in Engine.Behaviours(Engine.Hierarchy(this))){
 				if (value){
 					Engine.Wake(behaviour);
 				} else if (behaviour.awake){
