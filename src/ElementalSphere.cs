@@ -194,7 +194,10 @@ public class ElementalSphere : MonoBehavclops {
 		if (useWhiteBackground){
 			RefreshScale();
 			// A coloured copy of the shape is placed 1 unit closer to the camera. The original
-			// turns white behind it as the copy shrinks.
+			// turns white behind it as the copy shrinks. A copy left from before a pause goes.
+			if (shrinkTarget != null){
+				GameObject.Destroy(shrinkTarget.gameObject);
+			}
 			shrinkTarget = ((GameObject) GameObject.Instantiate(ActiveShape, 
 								transform.position, Quaternion.identity)).transform;
 			shrinkTarget.position = new Vector3(	shrinkTarget.position.x,

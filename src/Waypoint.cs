@@ -14,10 +14,9 @@ public class Waypoint : MonoBehaviour
 		//boundaries are set as 4 by hardcoded number
 		if((transform.position.x < -4) || (transform.position.x > 4))
 		{
-			// Both flags flip together, so they must start opposite for the object to reverse once
-			// x passes -4 or 4.
-			goingLeft = !goingLeft;
-			goingRight = !goingRight;
+			// Past either edge the object heads back inside, however far out it is.
+			goingLeft = transform.position.x > 4;
+			goingRight = !goingLeft;
 		}
 		
 		//if going left than go left 

@@ -98,6 +98,12 @@ public class GameTests {
 		Frames(30);
 		Assert.InRange(enemy.transform.position.x, 3.5f, 4f);
 		Assert.True(enemy.GetComponent<Waypoint>().goingLeft);
+		// An enemy pushed well past the edge walks back in rather than stopping there.
+		enemy.transform.position = new Vector3(5f, 3f, 0f);
+		enemy.GetComponent<Waypoint>().goingLeft = false;
+		enemy.GetComponent<Waypoint>().goingRight = true;
+		Frames(30);
+		Assert.InRange(enemy.transform.position.x, 4.4f, 4.6f);
 	}
 	
 	[Fact]
