@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Forwards a click or tap on this object's collider to any OnTap listeners.
 /// </summary>
-public class Button : MonoBehavclops {
+public class Button : MonoBehaviour {
 	
 	public event System.Action OnTap;
 	

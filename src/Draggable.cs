@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Draggable : MonoBehavclops {
+public class Draggable : MonoBehaviour {
 	
 	public event System.Action DidStartDragging;
 	public event System.Action DidStopDragging;

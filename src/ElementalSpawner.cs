@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ElementalSpawner : MonoBehavclops {
+public class ElementalSpawner : MonoBehaviour {
 	
 	/// <summary>
 	/// Both rates are per second, and the hold handler scales them by Time.deltaTime.
@@ -33,7 +33,7 @@ public class ElementalSpawner : MonoBehavclops {
 		mercuryWell.OnTapHold += EnergyWellTapHold;
 	}
 	
-	// This method is called by the MonoBehavclops framework while this object is
+	// This method is called by the MonoBehaviour framework while this object is
 	// disabled to allow it to remove event registrations.
 	public void OnDisable(){
 		soulWell.OnTapDown -= EnergyWellTapDown;

@@ -6,7 +6,7 @@ public enum ElementalAspect {
 	Defense,
 }
 
-public class ElementalSphere : MonoBehavclops {
+public class ElementalSphere : MonoBehaviour {
 	
 	/// <summary>
 	/// Events that tell the spawner and queue when the sphere is dragged away or let go.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class EnergyWell : MonoBehavclops {
+public class EnergyWell : MonoBehaviour {
 	
     public float rechargeRate = 0.02f;
 	private bool _isHoldingTap;

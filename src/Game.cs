@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Game : MonoBehavclops {
+public class Game : MonoBehaviour {
 	
 	static Game _instance;
 	

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Takes the spheres that are picked up at the spawner. A sphere dropped left of the queue's centre
 /// turns clockwise, one dropped right of it counter-clockwise, and it can then be triggered.
 /// </summary>
-public class InfintyQueue : MonoBehavclops {
+public class InfintyQueue : MonoBehaviour {
 	
 	public void SphereWasPickedUp(ElementalSphere sphere){
 		sphere.WasDropped += SphereWasDropped;

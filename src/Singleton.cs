@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A behaviour of which the scene holds one: Awake makes this object Instance.
 /// </summary>
-public class Singleton<T> : MonoBehavclops where T : Singleton<T> {
+public class Singleton<T> : MonoBehaviour where T : Singleton<T> {
 	
 	static T _instance;
 	

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Start menu. 
 /// </summary>
-public class StartMenu : MonoBehavclops 
+public class StartMenu : MonoBehaviour 
 {
 	public Button startButton;
 

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 ///  Wrap around: A simple behavior that allows an object to travel the screen and wrap around
 /// </summary>
-public class WrapAround : MonoBehavclops 
+public class WrapAround : MonoBehaviour 
 {
 	GameBounds bounds;
 
