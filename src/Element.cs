@@ -122,7 +122,7 @@ public struct Element {
 			return 0.0f;
 		}
 		if (weapon == Null){
-			return 1.0f;
+			return normalDamage;
 		}
 		if (weapon == target){
 			return 0.0f;
